@@ -36,6 +36,7 @@ public class LorroFenSdkCallback : MonoBehaviour
         MainUtility.Instance.RefreshCoins();
         MainUtility.Instance._btnCheckFiveStar();
         PlayerPrefs.Save();
+        LorroFenSdkManager.Instance.InvokeLorrofenSuccCallback(1000);
     }
 
 

@@ -183,7 +183,7 @@ public class LorroFenSdkManager
     /// <param name="customVal">传入的决定广告区块的值</param>
     public void PlayVideo(int customVal, Action<int> onFinish)
     {
-        _onCallback = onFinish;
+        _lorrofenVideoSuccCallback = onFinish;
         _curLorroFenSdk.ShowVideo(customVal, "main");
     }
 
