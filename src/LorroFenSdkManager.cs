@@ -184,6 +184,7 @@ public class LorroFenSdkManager
     public void PlayVideo(int customVal, Action<int> onFinish)
     {
         _lorrofenVideoSuccCallback = onFinish;
+        OnPlayVideoFailedHandle = null;
         _curLorroFenSdk.ShowVideo(customVal, "main");
     }
 

@@ -48,16 +48,17 @@ public class SdkTests
     public void RewardedVideo()
     {
         Load("Garage");
-        int succ = 0, lucky = 0;
-        bool shown = false, failed = false;
+        int succ = 0, lucky = 0, failed = 0;
+        bool shown = false;
         Sdk.OnPlayVideoSuccessHandle = () => shown = true;
-        Sdk.PlayLorroFenVideo(LorroFenSdkManager.CUSTOM_REVIVE_TYPE, "main", v => succ = v, () => failed = true);
+        Sdk.PlayLorroFenVideo(LorroFenSdkManager.CUSTOM_REVIVE_TYPE, "main", v => succ = v, () => failed++);
         Sdk.PlayVideo(LorroFenSdkManager.CUSTOM_LUCKY_TYPE, v => lucky = v);
-        Assert.Equal((2, 4, true, false), (succ, lucky, shown, failed));
+        Assert.Equal((2, 4, true, 0), (succ, lucky, shown, failed));
         Native.VideoReady = shown = false;
-        Sdk.PlayLorroFenVideo(2, "main", v => succ = 0, () => failed = true);
+        Sdk.PlayLorroFenVideo(2, "main", v => succ = 0, () => failed++);
+        Sdk.PlayVideo(4, v => lucky = 0);
         Native.VideoReady = true;
-        Assert.Equal((2, false, true), (succ, shown, failed));
+        Assert.Equal((2, 4, false, 1), (succ, lucky, shown, failed));
     }
 
     [Fact]
