@@ -15,8 +15,8 @@ public class LorroFenSdkCallback : MonoBehaviour
         string[] data = strCustomVal.Split('_');
         if(data.Length == 2){
             if(data[0].Equals(VIDEO_PLAY_SUCCESS)){
-                this._cus = int.Parse(data[1].Trim());
-                LorroFenSdkManager.Instance.InvokeVideoCallBack(int.Parse(data[1].Trim()));
+                _cus = int.Parse(data[1].Trim());
+                LorroFenSdkManager.Instance.InvokeVideoCallBack(_cus);
             }
         }
     }
@@ -53,8 +53,7 @@ public class LorroFenSdkCallback : MonoBehaviour
         string[] data = result.Split('_');
         if(data.Length == 2){
             if(data[0].Equals(VIDEO_PLAY_SUCCESS)){
-                string cus = data[1];
-                LorroFenSdkManager.Instance.InvokeCheckPayCallback(cus);
+                LorroFenSdkManager.Instance.InvokeCheckPayCallback(data[1]);
             }
             else{
                 Debug.Log("支付失败!");
@@ -66,8 +65,7 @@ public class LorroFenSdkCallback : MonoBehaviour
         string[] data = result.Split('_');
         if(data.Length == 2){
             if(data[0].Equals(VIDEO_PLAY_SUCCESS)){
-                string cus = data[1];
-                LorroFenAdManager.Instance.DeliverProduct(cus);
+                LorroFenAdManager.Instance.DeliverProduct(data[1]);
                 LorroFenAdManager.Instance.ShowToast("支付成功");
             }
             else{
@@ -87,11 +85,11 @@ public class LorroFenSdkCallback : MonoBehaviour
 
     public void OpenFromNotifyCallBack(string code){
         Debug.Log("PushCallBack" + code);
-        GameObject obj = GameObject.Find("MainPanel");
-        if (SceneManager.GetActiveScene().name == "Garage" && obj != null) {
+        GameObject mainPanel = GameObject.Find("MainPanel");
+        if (SceneManager.GetActiveScene().name == "Garage" && mainPanel != null) {
             GameObject.Find("Canvas").GetComponent<MainUtility>().ShowNotify(code);
         }
-        if (SceneManager.GetActiveScene().name == "Garage" && obj == null) {
+        if (SceneManager.GetActiveScene().name == "Garage" && mainPanel == null) {
             LorroFenAdManager.Instance.ShowToast("奖励" + code + "金币");
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + int.Parse(code));
             PlayerPrefs.Save();
