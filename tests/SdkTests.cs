@@ -55,8 +55,8 @@ public class SdkTests
         Sdk.PlayVideo(LorroFenSdkManager.CUSTOM_LUCKY_TYPE, v => lucky = v);
         Assert.Equal((2, 4, true, 0), (succ, lucky, shown, failed));
         Native.VideoReady = shown = false;
-        Sdk.PlayLorroFenVideo(2, "main", v => succ = 0, () => failed++);
-        Sdk.PlayVideo(4, v => lucky = 0);
+        Sdk.PlayLorroFenVideo(LorroFenSdkManager.CUSTOM_REVIVE_TYPE, "main", v => succ = 0, () => failed++);
+        Sdk.PlayVideo(LorroFenSdkManager.CUSTOM_LUCKY_TYPE, v => lucky = 0);
         Native.VideoReady = true;
         Assert.Equal((2, 4, false, 1), (succ, lucky, shown, failed));
     }
